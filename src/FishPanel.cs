@@ -1048,7 +1048,7 @@ namespace FishDevices40
         }
 
       }
-      catch (FishDevException)
+      catch (FishFaceException)
       {
         lblReady.BackColor = System.Drawing.Color.Red;
       }

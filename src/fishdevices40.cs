@@ -41,7 +41,7 @@ namespace FishDevices40
         public void Connect(IFTypen ifTyp, int ComNr, int AnalogZyklen, bool DoEvents)
         {
             try { OpenInterface(ifTyp, ComNr, AnalogZyklen, DoEvents); }
-            catch (FishFaceException) { throw new FishFaceException("InterfaceProblem.Connect"); }
+            catch (FishFaceException) { throw new FishDevException("InterfaceProblem.Connect"); }
         }
         public void Connect(IFTypen ifTyp, Port ComNr, int AnalogZyklen)
         {
@@ -295,7 +295,7 @@ namespace FishDevices40
                 // The input read's value is not used. It serves as a link check on every poll, so
                 // a lost interface raises an exception instead of leaving the loop waiting out the
                 // full time.
-                if (GetInputs() == unchecked((int)rbFehler))
+                if (rbGetInputs(iHandle) == unchecked((int)rbFehler))
                     throw new FishFaceException("InterfaceProblem.Pause");
 
                 // A set NotHalt flag or any ESC key state ends the pause early, without an error.
@@ -332,7 +332,7 @@ namespace FishDevices40
             if (FNotHalt || (GetAsyncKeyState(ESCAPE) != 0))
                 return true;
             
-            if (GetInputs() == unchecked((int)rbFehler))
+            if (rbGetInputs(iHandle) == unchecked((int)rbFehler))
                 throw new FishFaceException("InterfaceProblem.Finish");
 
             // With InputNr 0 (the parameterless overload), only halt, ESC and link errors can end
@@ -358,7 +358,7 @@ namespace FishDevices40
             if (FNotHalt || (GetAsyncKeyState(ESCAPE) != 0))
                 return true;
 
-            if (GetInputs() == unchecked((int)rbFehler))
+            if (rbGetInputs(iHandle) == unchecked((int)rbFehler))
                 throw new FishFaceException("InterfaceProblem.Finish");
 
             if (GetIRKey(Code, KeyNr))
@@ -394,7 +394,7 @@ namespace FishDevices40
                 if (FNotHalt || (GetAsyncKeyState(ESCAPE) != 0))
                     return;
 
-                if (GetInputs() == unchecked((int)rbFehler))
+                if (rbGetInputs(iHandle) == unchecked((int)rbFehler))
                     throw new FishFaceException("InterfaceProblem.WaitForInput");
 
                 Sleep(rbPollInterval);
@@ -429,7 +429,7 @@ namespace FishDevices40
                 if (FNotHalt || (GetAsyncKeyState(ESCAPE) != 0))
                     return;
 
-                if (GetInputs() == unchecked((int)rbFehler))
+                if (rbGetInputs(iHandle) == unchecked((int)rbFehler))
                     throw new FishFaceException("InterfaceProblem.WaitForInput");
 
                 Sleep(rbPollInterval);
@@ -473,7 +473,7 @@ namespace FishDevices40
                 if ((TermInputNr > 0) && GetInput(TermInputNr))
                     return;
 
-                if (GetInputs() == unchecked((int)rbFehler))
+                if (rbGetInputs(iHandle) == unchecked((int)rbFehler))
                     throw new FishFaceException("InterfaceProblem.WaitForChange");
 
                 if (FDoEvents)
@@ -516,7 +516,7 @@ namespace FishDevices40
                 
                 Sleep(Convert.ToUInt32(rbPollInterval));
                 
-                if (GetInputs() == unchecked((int)rbFehler))
+                if (rbGetInputs(iHandle) == unchecked((int)rbFehler))
                     throw new FishFaceException("InterfaceProblem.WaitForMotor");
             }
             while ((mSek == 0) || (Done > GetTickCount()));
