@@ -22,9 +22,11 @@ namespace FishDevices40.Tests
 			panel.Start();
 
 			Assert.True(Stand.Until(() => Find(panel, "lblEingabe03").BackColor == Color.LightGreen));
-			Assert.Equal(Color.LightGreen, Find(panel, "lblDreh04").BackColor);
-			Assert.Equal(Color.Gray, Find(panel, "lblEingabe04").BackColor);
-			Assert.Equal(Color.Gray, Find(panel, "lblDreh03").BackColor);
+			for (int i = 1; i <= 16; i++)
+			{
+				Assert.Equal(i == 3 ? Color.LightGreen : Color.Gray, Find(panel, "lblEingabe" + i.ToString("00")).BackColor);
+				Assert.Equal(i == 4 ? Color.LightGreen : Color.Gray, Find(panel, "lblDreh" + i.ToString("00")).BackColor);
+			}
 			Assert.Equal("123", Find(panel, "lblAnalogX").Text);
 			Assert.Equal("456", Find(panel, "lblAnalogY").Text);
 
