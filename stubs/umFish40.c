@@ -199,12 +199,10 @@ uint32_t rbSetCounter(uint32_t h, int nr, int count)
 void stand_SetInput(int nr, int on)
 {
 	pthread_mutex_lock(&lock);
-	run();
 	uint32_t bit = 1u << (nr - 1);
 	if (!(inputs & bit) != !on)
 		counters[nr]++;
 	inputs = on ? inputs | bit : inputs & ~bit;
-	run();
 	pthread_mutex_unlock(&lock);
 }
 

@@ -148,7 +148,8 @@ namespace FishDevices40.Tests
 
 			impulses.CountChanges(1000);
 			Stand.Later(100, () => Stand.Input(8, true));
-			Assert.True(Stand.Until(() => { impulses.WaitForDone(); return true; }));
+			impulses.WaitForDone();
+			Assert.False(fd.NotHalt);
 		}
 
 		static void Pulse(int input, int changes, ref int count)
