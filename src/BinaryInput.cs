@@ -33,8 +33,9 @@ namespace FishDevices40
 			this.fd.AddDevice(this);
 			if (this.WithEvents)
 			{
-				// Created but not started; the caller must start deviceThread.
-				this.deviceThread = new Thread(new ThreadStart(EventLoop));
+				// Created but not started; the caller must start deviceThread. An interface failure
+				// ends this thread alone, not the program.
+				this.deviceThread = new Thread(delegate() { try { EventLoop(); } catch (FishFaceException) { } catch (FishDevException) { } });
 				this.deviceThread.IsBackground = true;
 			}
 		}

@@ -30,12 +30,15 @@ namespace FishDevices40
 		}
 		public void BlinkingOn(int FreqOn, int FreqOff)
 		{
+			// A thread still blinking is stopped first; it switches the lamp off as it ends.
+			this.blinkingOn = false;
+			if (BlinkingThread != null)
+				BlinkingThread.Join();
 			// Times of 11 or less become 11 ms.
 			this.freqOn = FreqOn > 11 ? FreqOn : 11;
 			this.freqOff = FreqOff > 11 ? FreqOff : 11;
-			// Each call starts a new thread; calling it again while blinking leaves the earlier
-			// thread running too.
-			BlinkingThread = new Thread(new ThreadStart(this.BlinkingLoop));
+			// Each call starts a new thread. An interface failure ends it alone, not the program.
+			BlinkingThread = new Thread(delegate() { try { this.BlinkingLoop(); } catch (FishDevException) { } });
             BlinkingThread.IsBackground = true;
             this.blinkingOn = true;
 			BlinkingThread.Start();

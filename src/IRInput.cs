@@ -31,7 +31,8 @@ namespace FishDevices40
 			fd.AddDevice(this);
 			if (this.WithEvents)
 			{
-				deviceThread = new System.Threading.Thread(new System.Threading.ThreadStart(EventLoop));
+				// An interface failure ends this thread alone, not the program.
+				deviceThread = new System.Threading.Thread(delegate() { try { EventLoop(); } catch (FishFaceException) { } catch (FishDevException) { } });
 				deviceThread.IsBackground = true;
 			}
 		}

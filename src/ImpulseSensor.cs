@@ -39,7 +39,8 @@ namespace FishDevices40
 			threadInterval = 11;
 			if (this.WithEvents)
 			{
-				deviceThread = new System.Threading.Thread(new System.Threading.ThreadStart(EventLoop));
+				// An interface failure ends this thread alone, not the program.
+				deviceThread = new System.Threading.Thread(delegate() { try { EventLoop(); } catch (FishFaceException) { } catch (FishDevException) { } });
 				deviceThread.IsBackground = true;
 			}
 		}
@@ -63,7 +64,8 @@ namespace FishDevices40
 			threadInterval = 11;
 			if (this.WithEvents)
 			{
-				deviceThread = new System.Threading.Thread(new System.Threading.ThreadStart(EventLoop));
+				// An interface failure ends this thread alone, not the program.
+				deviceThread = new System.Threading.Thread(delegate() { try { EventLoop(); } catch (FishFaceException) { } catch (FishDevException) { } });
 				deviceThread.IsBackground = true;
 			}
 		}
@@ -77,6 +79,13 @@ namespace FishDevices40
 				// exception ends this polling thread.
 				if (fd.GetInputs() == -536870911)
 					throw new FishDevException("InterfaceProblem.ImpulseSensor");
+				// Nothing is counted before CountChanges or CountPosition asks for a count, nor
+				// after it is done.
+				if (stateValue == 0)
+				{
+					System.Threading.Thread.Sleep(threadInterval);
+					continue;
+				}
 				// Counting up when the target lies above the base, otherwise counting down;
 				// hardware counts impulses only, never direction.
 				if (startCount < destCount)

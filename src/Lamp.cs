@@ -27,11 +27,16 @@ namespace FishDevices40
 
 		public void BlinkingOn(int FreqOn, int FreqOff)
 		{
+			// A thread still blinking is stopped first; it switches the lamp off as it ends.
+			blinkingOn = false;
+			if (BlinkingThread != null)
+				BlinkingThread.Join();
 			// Both phases are held to at least 11 ms. Example: BlinkingOn(5, 200) gives 11 ms on
 			// and 200 ms off.
 			freqOn = FreqOn>11 ? FreqOn : 11;
 			freqOff = FreqOff > 11 ? FreqOff : 11;
-			BlinkingThread = new Thread(new ThreadStart(BlinkingLoop));
+			// An interface failure ends the blinking thread alone, not the program.
+			BlinkingThread = new Thread(delegate() { try { BlinkingLoop(); } catch (FishDevException) { } });
 			BlinkingThread.IsBackground = true;
 			blinkingOn = true;
 			BlinkingThread.Start();

@@ -36,17 +36,17 @@ namespace FishDevices40
 		}
 
 		/// <summary>
-		/// The right switch sets the Ein state and raises LeftToTrue, and the left switch does the
-		/// reverse; callers rely on these pairings as they stand.
+		/// The left switch sets the Ein state and raises LeftToTrue, and the right switch sets
+		/// Rechts and raises RightToTrue, as WaitForDone does.
 		/// </summary>
-		private void RightEvent(object sender)
+		private void LeftEvent(object sender)
 		{
 				LMotor.Off();
 				stateValue = Dir.Ein;
 				if (LeftToTrue != null)
 					LeftToTrue(leftSensor);
 		}
-		private void LeftEvent(object sender)
+		private void RightEvent(object sender)
 		{
 				LMotor.Off();
 				stateValue = Dir.Rechts;

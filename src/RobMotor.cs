@@ -38,7 +38,8 @@ namespace FishDevices40
 			this.WithEvents = WithEvents;
 			if (this.WithEvents)
 			{
-				deviceThread = new System.Threading.Thread(new System.Threading.ThreadStart(EventLoop));
+				// An interface failure ends this thread alone, not the program.
+				deviceThread = new System.Threading.Thread(delegate() { try { EventLoop(); } catch (FishFaceException) { } catch (FishDevException) { } });
 				deviceThread.IsBackground = true;
 			}
 		}
@@ -48,6 +49,13 @@ namespace FishDevices40
 			while (!fd.NotHalt && !fd.ESC)
 			{
 				int remaining;
+				// Nothing is reported before DriveTo or DriveHome starts a move, nor after it is
+				// done.
+				if (stateValue == 0)
+				{
+					System.Threading.Thread.Sleep(threadInterval);
+					continue;
+				}
 				// GetCounter gives the impulses still left in the running move, so remaining 0
 				// means the target has been reached.
 				remaining = fd.GetCounter(ImpulseSwitch);
@@ -121,10 +129,11 @@ namespace FishDevices40
 		public void DriveHome()
 		{
 			DestPos = 0;
-			stateValue = 1;
 			// Drives in direction 1 for up to 9999 impulses, so the move ends at the end switch.
+			// The state follows the motor command, so the event loop never takes the count that
+			// the last move left for this one.
 			try
-			{fd.SetMotor(DeviceNumber, stateValue, 15, 9999);}
+			{fd.SetMotor(DeviceNumber, 1, 15, 9999); stateValue = 1;}
 			catch (FishFaceException ff)
 			{
 				// Interface errors are thrown only while NotHalt is false; during a halt they are
@@ -143,24 +152,29 @@ namespace FishDevices40
 
 		public void DriveTo(int Pos)
 		{
+			int lastDest = DestPos;
 			DestPos = Pos;
 			// Targets above MaxPos are clamped; negative targets are not.
 			if (DestPos > MaxPos)
 				DestPos = MaxPos;
 			try
 			{
+				// A move still running counts from where the motor stands now, not from its start.
+				if (stateValue != 0)
+					StartPos = stateValue == 2 ? lastDest - fd.GetCounter(ImpulseSwitch) : lastDest + fd.GetCounter(ImpulseSwitch);
+				// As in DriveHome, the state follows the motor command.
 				if (DestPos > StartPos)
 				{
+					fd.SetMotor(DeviceNumber, 2, 15, DestPos - StartPos);
 					stateValue = 2;
-					fd.SetMotor(DeviceNumber, stateValue, 15, DestPos - StartPos);
 				}
 				else
 				{
-					stateValue = 1;
 					int limit = StartPos - DestPos;
 					// A target equal to the current position sends no motor command.
 					if (limit > 0)
-						fd.SetMotor(DeviceNumber, stateValue, 15, StartPos - DestPos);
+						fd.SetMotor(DeviceNumber, 1, 15, StartPos - DestPos);
+					stateValue = 1;
 				}
 			}
 			catch (FishFaceException ff)

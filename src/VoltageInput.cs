@@ -39,7 +39,8 @@ namespace FishDevices40
 			fd.AddDevice(this);
 			if (this.WithEvents)
 			{
-				deviceThread = new System.Threading.Thread(new System.Threading.ThreadStart(EventLoop));
+				// An interface failure ends this thread alone, not the program.
+				deviceThread = new System.Threading.Thread(delegate() { try { EventLoop(); } catch (FishFaceException) { } catch (FishDevException) { } });
 				deviceThread.IsBackground = true;
 			}
 		}
@@ -51,6 +52,9 @@ namespace FishDevices40
 				actValue = fd.GetVoltage(DeviceNumber);
 				if (actValue == -536870911)
 					throw new FishDevException("InterfaceProblem.VoltageInput");
+				// Input 3 reads three times its raw value, as in ActualValue.
+				if (DeviceNumber == 3)
+					actValue *= 3;
 				// oldRange (1 low, 2 normal, 3 high, 0 unknown) makes each range event fire once
 				// on entry.
 				if ((actValue < limitLow) && (oldRange != 1))
@@ -90,8 +94,7 @@ namespace FishDevices40
 				try
 				{
 					double value = fd.GetVoltage(DeviceNumber) / 100d;
-					// Input 3 is read with a factor of three; the event loop and limits use the
-					// raw value unscaled.
+					// Input 3 is read with a factor of three, in the event loop too.
 					if (DeviceNumber == 3)
 						value *= 3d;
 					return value;

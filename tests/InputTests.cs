@@ -94,11 +94,12 @@ namespace FishDevices40.Tests
 			av.ChangedToNormal += (s, v) => bands.Enqueue("normal " + v);
 			av.ChangedToHigh += (s, v) => bands.Enqueue("high " + v);
 			StartThreads();
-			Stand.stand_SetVoltage(3, 199);
+			// Input 3 reads three times its raw value, and its limits hold for that.
+			Stand.stand_SetVoltage(3, 66);
 			Assert.True(Stand.Until(() => bands.Count == 2));
-			Stand.stand_SetVoltage(3, 200);
+			Stand.stand_SetVoltage(3, 67);
 			Assert.True(Stand.Until(() => bands.Count == 3));
-			Assert.Equal(new[] { "high 300", "low 199", "normal 200" }, bands.ToArray());
+			Assert.Equal(new[] { "high 900", "low 198", "normal 201" }, bands.ToArray());
 		}
 
 		[Fact]
@@ -163,19 +164,21 @@ namespace FishDevices40.Tests
 		}
 
 		[Fact]
-		public void ImpulseSensor_ReportsTheCount_AndTheFinalCount()
+		public void ImpulseSensor_ReportsTheCount_AndTheFinalCountOnce()
 		{
 			ImpulseSensor impulses = new ImpulseSensor(fd, Inp.E7);
-			ConcurrentQueue<int> counts = new ConcurrentQueue<int>();
-			int final = -1;
+			ConcurrentQueue<int> counts = new ConcurrentQueue<int>(), finals = new ConcurrentQueue<int>();
 			impulses.ChangedCount += (s, count, ready) => counts.Enqueue(count);
-			impulses.FinalCount += (s, count, ready) => { if (final < 0) final = count; };
-			impulses.CountChanges(3);
+			impulses.FinalCount += (s, count, ready) => finals.Enqueue(count);
+			// Before a count is asked for, there is nothing to report.
 			StartThreads();
+			Assert.Empty(finals);
+			impulses.CountChanges(3);
 			int pulses = 0;
 			Pulse(7, 3, ref pulses);
-			Assert.True(Stand.Until(() => final >= 0));
-			Assert.Equal(3, final);
+			Assert.True(Stand.Until(() => finals.Count > 0));
+			System.Threading.Thread.Sleep(300);
+			Assert.Equal(new[] { 3 }, finals.ToArray());
 			Assert.Contains(2, counts);
 		}
 	}

@@ -87,17 +87,15 @@ namespace FishDevices40.Tests
 			StartThreads();
 			lm.GoLeft(8);
 			Stand.Input(3, true);
-			Assert.True(Stand.Until(() => Stand.Outputs == 0));
+			Assert.True(Stand.Until(() => Stand.Outputs == 0 && lm.IsLeft));
 			lm.GoRight();
 			Stand.Input(4, true);
-			Assert.True(Stand.Until(() => Stand.Outputs == 0));
+			Assert.True(Stand.Until(() => Stand.Outputs == 0 && lm.IsRight));
 		}
 	}
 
 	public class RobMotorTests : Connected
 	{
-		public RobMotorTests() : base(false) { }
-
 		[Fact]
 		public void RobMotor_DrivesToItsTargets_AndHomesAtItsEndSwitch()
 		{
@@ -135,9 +133,11 @@ namespace FishDevices40.Tests
 			m.CurrentPosition = 0;
 			StartThreads();
 			m.DriveTo(30);
-			Assert.True(Stand.Until(() => final.Contains(30)));
+			Assert.True(Stand.Until(() => final.Count > 0));
 			Assert.Contains(changed, pos => pos > 0 && pos < 30);
-			Assert.All(final, pos => Assert.True(pos == 0 || pos == 30));
+			// Reported once, not again on every poll while the motor stands.
+			Thread.Sleep(300);
+			Assert.Equal(new[] { 30 }, final.ToArray());
 		}
 
 		[Fact]
@@ -145,14 +145,16 @@ namespace FishDevices40.Tests
 		{
 			RobMotor a = new RobMotor(fd, Out.M1, 100), b = new RobMotor(fd, Out.M2, 100);
 			RobMotors group = new RobMotors(fd, a, b);
+			a.CurrentPosition = b.CurrentPosition = 0;
 			int changed = 0;
 			ConcurrentQueue<int[]> final = new ConcurrentQueue<int[]>();
 			group.ChangedPosition += (s, pos, ready) => changed++;
+			group.FinalPosition += (s, pos, ready) => final.Enqueue((int[])pos.Clone());
 			StartThreads();
 			group.MoveTo(10, 40);
-			group.FinalPosition += (s, pos, ready) => final.Enqueue((int[])pos.Clone());
 			Assert.True(Stand.Until(() => final.Count > 0));
-			Assert.Equal(new[] { 10, 40 }, final.First());
+			Thread.Sleep(300);
+			Assert.Equal(new[] { 10, 40 }, final.Single());
 			Assert.True(changed > 0);
 			group.WaitForDone();
 

@@ -36,6 +36,10 @@ namespace FishDevices40.Tests
 			blinkingOn(60, 400);
 			Assert.True(Stand.Until(lit));
 			Assert.True(Stand.Until(() => !lit()));
+			// Blinking on again while it blinks leaves one thread blinking, not two.
+			blinkingOn(60, 400);
+			Assert.True(Stand.Until(lit));
+			Assert.True(Stand.Until(() => !lit()));
 			Stopwatch dark = Stopwatch.StartNew();
 			Assert.True(Stand.Until(lit));
 			Stopwatch bright = Stopwatch.StartNew();

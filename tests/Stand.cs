@@ -73,16 +73,10 @@ namespace FishDevices40.Tests
 		protected readonly FishDevices fd = new FishDevices();
 		readonly Timer watchdog;
 
-		protected Connected() : this(true) { }
-
-		/// <summary>
-		/// Counting motors are joined without DoEvents: DriveTo sets its target before the motor
-		/// command, and a message pump in between lets a device thread take the old count for done.
-		/// </summary>
-		protected Connected(bool doEvents)
+		protected Connected()
 		{
 			Stand.Reset();
-			fd.Connect(IFTypen.ftROBO_IF_USB, 0, doEvents);
+			fd.Connect(IFTypen.ftROBO_IF_USB, 0);
 			// A wait that never ends is halted, so the test fails instead of hanging.
 			watchdog = new Timer(state => fd.NotHalt = true, null, 20000, Timeout.Infinite);
 		}
