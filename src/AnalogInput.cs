@@ -47,8 +47,8 @@ namespace FishDevices40
 			if (this.WithEvents)
 			{
 				// The thread is created but not started here; the caller must start deviceThread
-				// for events to fire. An interface failure ends this thread alone, not the program.
-				this.deviceThread = new Thread(delegate() { try { EventLoop(); } catch (FishFaceException) { } catch (FishDevException) { } });
+				// for events to fire.
+				this.deviceThread = new Thread(EndsAlone(EventLoop));
 				this.deviceThread.IsBackground = true;
 			}
 		}

@@ -33,9 +33,8 @@ namespace FishDevices40
 			this.fd.AddDevice(this);
 			if (this.WithEvents)
 			{
-				// Created but not started; the caller must start deviceThread. An interface failure
-				// ends this thread alone, not the program.
-				this.deviceThread = new Thread(delegate() { try { EventLoop(); } catch (FishFaceException) { } catch (FishDevException) { } });
+				// Created but not started; the caller must start deviceThread.
+				this.deviceThread = new Thread(EndsAlone(EventLoop));
 				this.deviceThread.IsBackground = true;
 			}
 		}

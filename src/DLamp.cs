@@ -37,8 +37,8 @@ namespace FishDevices40
 			// Times of 11 or less become 11 ms.
 			this.freqOn = FreqOn > 11 ? FreqOn : 11;
 			this.freqOff = FreqOff > 11 ? FreqOff : 11;
-			// Each call starts a new thread. An interface failure ends it alone, not the program.
-			BlinkingThread = new Thread(delegate() { try { this.BlinkingLoop(); } catch (FishDevException) { } });
+			// Each call starts a new thread.
+			BlinkingThread = new Thread(EndsAlone(this.BlinkingLoop));
             BlinkingThread.IsBackground = true;
             this.blinkingOn = true;
 			BlinkingThread.Start();

@@ -45,5 +45,15 @@ namespace FishDevices40
 			set { this.threadInterval = value < 11 ? 11 : value; }
 		}
 		#endregion
+		#region methods
+		/// <summary>
+		/// The body of a device's own thread: an interface failure ends that thread alone, not the
+		/// program.
+		/// </summary>
+		internal static ThreadStart EndsAlone(ThreadStart loop)
+		{
+			return delegate() { try { loop(); } catch (FishFaceException) { } catch (FishDevException) { } };
+		}
+		#endregion
 	}
 }

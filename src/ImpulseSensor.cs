@@ -39,8 +39,7 @@ namespace FishDevices40
 			threadInterval = 11;
 			if (this.WithEvents)
 			{
-				// An interface failure ends this thread alone, not the program.
-				deviceThread = new System.Threading.Thread(delegate() { try { EventLoop(); } catch (FishFaceException) { } catch (FishDevException) { } });
+				deviceThread = new System.Threading.Thread(EndsAlone(EventLoop));
 				deviceThread.IsBackground = true;
 			}
 		}
@@ -64,8 +63,7 @@ namespace FishDevices40
 			threadInterval = 11;
 			if (this.WithEvents)
 			{
-				// An interface failure ends this thread alone, not the program.
-				deviceThread = new System.Threading.Thread(delegate() { try { EventLoop(); } catch (FishFaceException) { } catch (FishDevException) { } });
+				deviceThread = new System.Threading.Thread(EndsAlone(EventLoop));
 				deviceThread.IsBackground = true;
 			}
 		}

@@ -35,8 +35,7 @@ namespace FishDevices40
 			// and 200 ms off.
 			freqOn = FreqOn>11 ? FreqOn : 11;
 			freqOff = FreqOff > 11 ? FreqOff : 11;
-			// An interface failure ends the blinking thread alone, not the program.
-			BlinkingThread = new Thread(delegate() { try { BlinkingLoop(); } catch (FishDevException) { } });
+			BlinkingThread = new Thread(EndsAlone(BlinkingLoop));
 			BlinkingThread.IsBackground = true;
 			blinkingOn = true;
 			BlinkingThread.Start();

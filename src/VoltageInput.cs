@@ -39,8 +39,7 @@ namespace FishDevices40
 			fd.AddDevice(this);
 			if (this.WithEvents)
 			{
-				// An interface failure ends this thread alone, not the program.
-				deviceThread = new System.Threading.Thread(delegate() { try { EventLoop(); } catch (FishFaceException) { } catch (FishDevException) { } });
+				deviceThread = new System.Threading.Thread(EndsAlone(EventLoop));
 				deviceThread.IsBackground = true;
 			}
 		}
