@@ -63,7 +63,7 @@ namespace FishDevices40
 				this.actValue = this.fd.GetAnalogPur(this.DeviceNumber);
 				// This reading is treated as an interface failure; the exception ends the polling
 				// thread.
-				if (this.actValue == -536870911)
+				if (this.actValue == unchecked((int)FishBase.rbFehler))
 				{
 					throw new FishDevException("InterfaceProblem.AnalogInput");
 				}

@@ -50,7 +50,7 @@ namespace FishDevices40
 			{
 				// The input word is read again below, so a change between the two reads is not
 				// caught by this check.
-				if (this.fd.GetInputs() == -536870911)
+				if (this.fd.GetInputs() == unchecked((int)FishBase.rbFehler))
 				{
 					throw new FishDevException("InterfaceProblem.BinaryInput");
 				}

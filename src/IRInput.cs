@@ -42,7 +42,7 @@ namespace FishDevices40
 			oldValue = fd.GetIRKey(Kode, DeviceNumber);
 			while (!fd.NotHalt && !fd.ESC)
 			{
-				if (fd.GetInputs() == -536870911)
+				if (fd.GetInputs() == unchecked((int)FishBase.rbFehler))
 					throw new FishDevException("InterfaceProblem.IRInput");
 				actValue = fd.GetIRKey(Kode, DeviceNumber);
 				// Events fire only on edges, not while the key stays pressed or released.

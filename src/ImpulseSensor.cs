@@ -75,7 +75,7 @@ namespace FishDevices40
 				bool ready = false;
 				// GetInputs returning this sentinel means the interface stopped answering; the
 				// exception ends this polling thread.
-				if (fd.GetInputs() == -536870911)
+				if (fd.GetInputs() == unchecked((int)FishBase.rbFehler))
 					throw new FishDevException("InterfaceProblem.ImpulseSensor");
 				// Nothing is counted before CountChanges or CountPosition asks for a count, nor
 				// after it is done.

@@ -58,7 +58,7 @@ namespace FishDevices40
 				// GetCounter gives the impulses still left in the running move, so remaining 0
 				// means the target has been reached.
 				remaining = fd.GetCounter(ImpulseSwitch);
-				if (fd.GetInputs() == -536870911)
+				if (fd.GetInputs() == unchecked((int)FishBase.rbFehler))
 					throw new FishDevException("InterfaceProblem.RobMotor");
 				bool ready = false;
 				if (StartPos < DestPos)

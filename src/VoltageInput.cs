@@ -49,7 +49,7 @@ namespace FishDevices40
 			while (!fd.NotHalt && !fd.ESC)
 			{
 				actValue = fd.GetVoltage(DeviceNumber);
-				if (actValue == -536870911)
+				if (actValue == unchecked((int)FishBase.rbFehler))
 					throw new FishDevException("InterfaceProblem.VoltageInput");
 				// Input 3 reads three times its raw value, as in ActualValue.
 				if (DeviceNumber == 3)
