@@ -1160,7 +1160,7 @@ namespace FishDevices40
     {
       pnlMot1.Enabled = true;
       // The second motor panel is usable only when the extension module is displayed.
-      pnlMot2.Enabled = slave ? true : false;
+      pnlMot2.Enabled = slave;
           
       // Timer starten
       tmrI.Enabled = true;

@@ -169,9 +169,8 @@ namespace FishDevices40
 				}
 				else
 				{
-					int limit = StartPos - DestPos;
 					// A target equal to the current position sends no motor command.
-					if (limit > 0)
+					if (StartPos > DestPos)
 						fd.SetMotor(DeviceNumber, 1, 15, StartPos - DestPos);
 					stateValue = 1;
 				}

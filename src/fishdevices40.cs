@@ -514,7 +514,7 @@ namespace FishDevices40
                 if (FDoEvents)
                     Application.DoEvents();
                 
-                Sleep(Convert.ToUInt32(rbPollInterval));
+                Sleep(rbPollInterval);
                 
                 if (rbGetInputs(iHandle) == unchecked((int)rbFehler))
                     throw new FishFaceException("InterfaceProblem.WaitForMotor");
@@ -684,7 +684,7 @@ namespace FishDevices40
                 // Writing 0 switches every output off. DisConnect and Suspend rely on this.
                 uint r = rbSetMotors(iHandle, value);
                 if (r == rbFehler)
-                    throw new FishFaceException("InterfaceProblem.Outputs"); ;
+                    throw new FishFaceException("InterfaceProblem.Outputs");
             }
         }
 
