@@ -51,20 +51,20 @@ namespace FishDevices40
 
 		private void BlinkingLoop()
 		{
-			bool ready = true;
+			bool BlinkOn = true;
 			int threadTime = freqOn;
 			while (!fd.NotHalt && !fd.ESC && blinkingOn)
 			{
-				if (ready)
+				if (BlinkOn)
 				{
 					On();
-					ready = false;
+					BlinkOn = false;
 					threadTime = freqOn;
 				}
 				else
 				{
 					Off();
-					ready = true;
+					BlinkOn = true;
 					threadTime = freqOff;
 				}
 				Thread.Sleep(threadTime);
