@@ -40,7 +40,7 @@ namespace FishDevices40
 		public void On()
 		{
 			// On is the same as Left at speed 15.
-			this.Left(15);
+			this.Left(Speed.Full);
 		}
 		public void On(Speed speed)
 		{
@@ -52,7 +52,7 @@ namespace FishDevices40
 		}
 		public void Left()
 		{
-			this.Left(15);
+			this.Left(Speed.Full);
 		}
 		public void Left(Speed speed)
 		{
@@ -75,7 +75,7 @@ namespace FishDevices40
 		}
 		public void Right()
 		{
-			this.Right(15);
+			this.Right(Speed.Full);
 		}
 		public void Right(Speed speed)
 		{
@@ -111,7 +111,7 @@ namespace FishDevices40
 		}
 		public void Go(int Dir)
 		{
-			this.Go(Dir, 15);
+			this.Go(Dir, (int)Speed.Full);
 		}
 		public void Go(Dir dir, Speed speed)
 		{

@@ -132,7 +132,7 @@ namespace FishDevices40
 			// The state follows the motor command, so the event loop never takes the count that
 			// the last move left for this one.
 			try
-			{fd.SetMotor(DeviceNumber, 1, 15, 9999); stateValue = 1;}
+			{fd.SetMotor(DeviceNumber, 1, (int)Speed.Full, 9999); stateValue = 1;}
 			catch (FishFaceException ff)
 			{
 				// Interface errors are thrown only while NotHalt is false; during a halt they are
@@ -164,14 +164,14 @@ namespace FishDevices40
 				// As in DriveHome, the state follows the motor command.
 				if (DestPos > StartPos)
 				{
-					fd.SetMotor(DeviceNumber, 2, 15, DestPos - StartPos);
+					fd.SetMotor(DeviceNumber, 2, (int)Speed.Full, DestPos - StartPos);
 					stateValue = 2;
 				}
 				else
 				{
 					// A target equal to the current position sends no motor command.
 					if (StartPos > DestPos)
-						fd.SetMotor(DeviceNumber, 1, 15, StartPos - DestPos);
+						fd.SetMotor(DeviceNumber, 1, (int)Speed.Full, StartPos - DestPos);
 					stateValue = 1;
 				}
 			}
